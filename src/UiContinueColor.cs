@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UiContinueColor : MonoBehaviour {
+
+	void OnEnable () {
+		Button thisB = GetComponent<Button>();
+		ColorBlock cb = thisB.colors;
+		
+		// Green when there are gems in this level or in total, otherwise red.
+		if (GeneralVars.nDiamonds > 0){
+			Color32 newColorG = new Color32(135, 255, 0, 255);
+			cb.normalColor = newColorG;
+		}else{
+			if (GeneralVars.nDiamondsTotal > 0){
+				Color32 newColorG = new Color32(135, 255, 0, 255);
+				cb.normalColor = newColorG;
+			}else{
+				Color32 newColorG = new Color32(255, 0, 0, 255);
+				cb.normalColor = newColorG;
+			}
+		}
+		thisB.colors = cb;
+	}
+}

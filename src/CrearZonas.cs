@@ -60,9 +60,9 @@ public class CrearZonas : MonoBehaviour
         // passes the centre of the newest one.
         while (true)
         {
-            if (SmothFollow.sf)
+            if (SmothFollow.camT)
             {
-                if (pos < SmothFollow.sf.thisT.position.x)
+                if (pos < SmothFollow.camT.thisT.position.x)
                 {
                     // Shift the window only when something is ahead. The section two steps back is
                     // disabled so it can be moved and reused.

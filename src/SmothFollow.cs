@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// Camera follow. camT is the static instance that LookAtCam reads.
@@ -51,6 +52,40 @@ public class SmothFollow : MonoBehaviour
                 Quaternion CRot = Quaternion.LookRotation(PlayerMovement.pj0.thisT.position - thisT.position);
                 thisT.rotation = Quaternion.Slerp(thisT.rotation, CRot,
                                        Time.deltaTime * 2);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Hero area attacks, launched from PlayerAOE by the hero's name.
+    /// </summary>
+    IEnumerator LaunchPomy()
+    {
+        AreaAttack();
+        yield break;
+    }
+
+    IEnumerator LaunchJou()
+    {
+        AreaAttack();
+        yield break;
+    }
+
+    public void LaunchGala()
+    {
+        AreaAttack();
+    }
+
+    /// <summary>
+    /// Hits every live alien within 15 units of the player for 30 damage, scaled by nUpDamage.
+    /// </summary>
+    void AreaAttack()
+    {
+        foreach (GameObject alien in GameObject.FindGameObjectsWithTag("Enemigo"))
+        {
+            if (Vector3.Distance(alien.transform.position, PlayerMovement.pj0.thisT.position) < 15)
+            {
+                alien.GetComponent<AlienHealt>().DecrementaSalud(30 * GeneralVars.nUpDamage);
             }
         }
     }

@@ -36,6 +36,7 @@ public class UiAudioFx : MonoBehaviour {
 	public AudioClip				audioSpeed;
 	public AudioClip				audioButton;
 	public AudioClip				audioError;
+	public AudioClip				audioDifficulty;
 
 	/// <summary>
 	/// Pools of looping and one-shot 3D sources are reused in round-robin order. They are parked at
@@ -252,6 +253,10 @@ public class UiAudioFx : MonoBehaviour {
 
 	public void PlayError() {
 		audio2D.PlayOneShot(audioError);
+	}
+
+	public void PlayDifficulty() {
+		audio2D.PlayOneShot(audioDifficulty);
 	}
 
 	public void PlayLaserTrap() {

@@ -351,7 +351,7 @@ public class UiMainMenu : MonoBehaviour
         for (int a = 0; a < menu.Length; a++)
         {
             menu[a].SetActive(false);
-            canvasGroup[a].blocksRaycasts = true;
+            canvasGroup[a].blocksRaycasts = false;
         }
 
         if (AdmobIniBanner.AIB)

@@ -151,7 +151,7 @@ public static partial class Host
     {
         T c = g.AddComponent<T>();
         set?.Invoke(c);
-        Assets(c);
+        if (c is MonoBehaviour) Assets(c);
         return c;
     }
 
@@ -180,6 +180,8 @@ public static partial class Host
         Add<BoxCollider>(g, c => { c.size = new Vector3(sx, sy, sz); c.isTrigger = trigger; c.center = new Vector3(0, cy, 0); });
 
     static Text Label(string name, GameObject parent, string text = "") => Add<Text>(Obj(name, parent), t => t.text = text);
+
+    static GameObject Picture(string name, GameObject parent) => Add<Image>(Obj(name, parent)).gameObject;
 
     static Button ButtonObj(string name, GameObject parent, Action onClick = null)
     {

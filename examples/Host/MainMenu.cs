@@ -60,7 +60,7 @@ public static partial class Host
         robots.button = new[]
         {
             ButtonObj("SelectRobot", robotsObj, robots.SelecRobot).gameObject,
-            Obj("ActiveRobot", robotsObj),
+            ButtonObj("ActiveRobot", robotsObj).gameObject,
             ButtonObj("BuyRobot", robotsObj, robots.BuyRobot).gameObject,
         };
         Add<GetPrice>(Label("VegaPrice", robotsObj).gameObject, g => { g.shoop = store; g.item = 6; });
@@ -89,12 +89,12 @@ public static partial class Host
         Add<UiLevel>(panels[4], l =>
         {
             l.menu = menu;
-            l.backImage = Enumerable.Range(0, 4).Select(z => Obj("Zone" + z, panels[4])).ToArray();
+            l.backImage = Enumerable.Range(0, 4).Select(z => Picture("Zone" + z, panels[4])).ToArray();
             l.levelNum = Enumerable.Range(0, 5).Select(a => Label("LevelNum" + a, panels[4])).ToArray();
-            l.lockImage = Enumerable.Range(0, 5).Select(a => Obj("Lock" + a, panels[4])).ToArray();
+            l.lockImage = Enumerable.Range(0, 5).Select(a => Picture("Lock" + a, panels[4])).ToArray();
             l.starsArray = Enumerable.Range(0, 5).Select(a => new UiLevel.Stars
             {
-                starsImage = Enumerable.Range(0, 3).Select(k => Add<Image>(Obj("Slot" + a + "Star" + k, panels[4]))).ToArray()
+                starsImage = Enumerable.Range(0, 3).Select(k => Picture("Slot" + a + "Star" + k, panels[4]).GetComponent<Image>()).ToArray()
             }).ToArray();
             for (int n = 0; n < 20; n++)
             {
@@ -102,9 +102,9 @@ public static partial class Host
                 Add<UiLevelStars>(s, u =>
                 {
                     u.level = n;
-                    u.onObj = Add<Image>(Obj("On" + n, s)).gameObject;
-                    u.offObj = Add<Image>(Obj("Off" + n, s)).gameObject;
-                    u.stars = Enumerable.Range(0, 3).Select(k => Add<Image>(Obj("Star" + n + "_" + k, s)).gameObject).ToArray();
+                    u.onObj = Picture("On" + n, s);
+                    u.offObj = Picture("Off" + n, s);
+                    u.stars = Enumerable.Range(0, 3).Select(k => Picture("Star" + n + "_" + k, s)).ToArray();
                 });
             }
         });
@@ -126,8 +126,8 @@ public static partial class Host
 
         Add<UiMenuExit>(panels[7], e =>
         {
-            e.game0 = Obj("Game0", panels[7]);
-            e.game1 = Obj("Game1", panels[7]);
+            e.game0 = Picture("Game0", panels[7]);
+            e.game1 = Picture("Game1", panels[7]);
             e.web0 = "market://details?id=other.game.zero";
             e.web1 = "market://details?id=other.game.one";
         });

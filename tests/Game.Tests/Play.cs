@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in and GeneralVars are shared static state: one test at a time.
@@ -27,6 +28,10 @@ public abstract class Play
         Host.Start(null, keepPrefs: true);
     }
 
+    /// <summary>A start with a language and that hero saved, on the home panel.</summary>
+    protected void StartHome(string hero = "POMY", params (string key, object value)[] saved) =>
+        Start(new (string, object)[] { ("sLanguage", 1), ("sPersonaje", hero) }.Concat(saved).ToArray());
+
     /// <summary>Runs the commands and gives what they printed.</summary>
     protected string Run(params string[] commands)
     {
@@ -36,4 +41,7 @@ public abstract class Play
     }
 
     protected static GameObject Obj(string name) => Host.Find(name);
+    protected static bool Shown(string name) => Engine.AllObjects().Any(g => g.name == name && g.activeInHierarchy);
+    protected static int Count(string name) => Engine.AllObjects().Count(g => g.name == name);
+    protected static string TextOf(string name) => Obj(name).GetComponent<Text>().text;
 }

@@ -62,11 +62,9 @@ public class Beam : MonoBehaviour {
                         UiPool.alienBloodCount = 0;
                 }
 
-                // Destroyable props are looked up through AlienHealt too, so they must carry that
-                // component.
                 if (go.tag == "ObjDestroy")
                 {
-                    go.GetComponent<AlienHealt>().DecrementaSalud(7f * GeneralVars.nUpDamage);
+                    go.GetComponent<ObjDestroy>().DecrementaSalud(7f * GeneralVars.nUpDamage);
                 }
             }
         }

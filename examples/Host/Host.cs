@@ -26,6 +26,8 @@ public static partial class Host
         Engine.Reset();
         Exited = false;
         if (!keepPrefs) PlayerPrefs.UseFile(prefsFile);
+        foreach (var axis in new[] { "HorizontalMove", "VerticalMove", "HorizontalDir", "VerticalDir" })
+            CrossPlatformInputManager.SetAxis(axis, 0);
         GeneralVars.Load();
         SceneManager.Register("MainMenu", MainMenu);
         SceneManager.Register("Exit", () => { Exited = true; });

@@ -131,8 +131,11 @@ namespace UnityEngine
             {
                 if (isEnabled == value) return;
                 isEnabled = value;
-                if (this is MonoBehaviour mb && go.activeInHierarchy && mb.awoken)
+                if (this is MonoBehaviour mb && go.activeInHierarchy && mb.awoken && mb.live != value)
+                {
+                    mb.live = value;
                     Engine.Call(mb, value ? "OnEnable" : "OnDisable");
+                }
             }
         }
     }
@@ -149,6 +152,8 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
+        // OnEnable called and no OnDisable since.
+        internal bool live;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -307,7 +312,7 @@ namespace UnityEngine
                 {
                     if (!mb.awoken) { mb.awoken = true; Call(mb, "Awake"); }
                     if (!go.activeInHierarchy) return;
-                    if (mb.enabled) Call(mb, "OnEnable");
+                    if (mb.enabled && !mb.live) { mb.live = true; Call(mb, "OnEnable"); }
                 }
             }
             foreach (var t in go.transform.children.ToList())
@@ -318,7 +323,7 @@ namespace UnityEngine
         {
             foreach (var c in coroutines.Where(c => c.owner.go == go)) c.done = true;
             foreach (var mb in go.components.OfType<MonoBehaviour>().ToList())
-                if (mb.awoken && mb.enabled && !mb.destroyed) Call(mb, "OnDisable");
+                if (mb.live && !mb.destroyed) { mb.live = false; Call(mb, "OnDisable"); }
             foreach (var t in go.transform.children.ToList())
                 if (t.gameObject.activeSelf) Deactivate(t.gameObject);
         }
@@ -434,7 +439,7 @@ namespace UnityEngine
                 }
                 else if (o is Component c)
                 {
-                    if (c is MonoBehaviour mb && mb.go.activeInHierarchy && mb.enabled && mb.awoken) Call(mb, "OnDisable");
+                    if (c is MonoBehaviour mb && mb.live) { mb.live = false; Call(mb, "OnDisable"); }
                     c.destroyed = true;
                     c.go.components.Remove(c);
                 }

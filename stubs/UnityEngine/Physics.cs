@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    /// <summary>A box: centre and size in the object's space (scaled, not rotated).</summary>
+    /// <summary>A box: centre and size in the object's space; it takes the room of its rotated box, squared to the axes.</summary>
     public class Collider : Component
     {
         public bool enabled = true;
@@ -20,9 +20,10 @@ namespace UnityEngine
         {
             Vector3 s = transform.localScale;
             for (Transform t = transform.parent; t != null; t = t.parent) s = Vector3.Scale(s, t.localScale);
-            Vector3 c = transform.position + transform.rotation * Vector3.Scale(center, s);
-            Vector3 h = Vector3.Scale(size, s) * 0.5f;
-            h = new Vector3(Mathf.Abs(h.x), Mathf.Abs(h.y), Mathf.Abs(h.z));
+            Quaternion r = transform.rotation;
+            Vector3 c = transform.position + r * Vector3.Scale(center, s);
+            Vector3 h = Vector3.Scale(size, s) * 0.5f, ex = r * new Vector3(h.x, 0, 0), ey = r * new Vector3(0, h.y, 0), ez = r * new Vector3(0, 0, h.z);
+            h = new Vector3(Mathf.Abs(ex.x) + Mathf.Abs(ey.x) + Mathf.Abs(ez.x), Mathf.Abs(ex.y) + Mathf.Abs(ey.y) + Mathf.Abs(ez.y), Mathf.Abs(ex.z) + Mathf.Abs(ey.z) + Mathf.Abs(ez.z));
             min = c - h; max = c + h;
         }
     }

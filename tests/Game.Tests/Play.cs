@@ -40,6 +40,20 @@ public abstract class Play
         return string.Join("\n", output);
     }
 
+    /// <summary>From the home panel through the level select into the first level, its transition over.</summary>
+    protected void EnterLevel(string hero = "POMY", params (string key, object value)[] saved)
+    {
+        StartHome(hero, saved);
+        Run("wait 0.2", "click Menu SelectLevel", "wait 0.2", "click Levels PlayGame 0", "wait 1.1", "wait 0.6");
+    }
+
+    protected static PlayerMovement Hero => PlayerMovement.pj0;
+
+    /// <summary>Puts the hero there, as if it had walked.</summary>
+    protected static void Teleport(float x, float z) => Hero.thisT.position = new Vector3(x, 0, z);
+
+    protected static T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
+
     protected static GameObject Obj(string name) => Host.Find(name);
     protected static bool Shown(string name) => Engine.AllObjects().Any(g => g.name == name && g.activeInHierarchy);
     protected static int Count(string name) => Engine.AllObjects().Count(g => g.name == name);

@@ -1,6 +1,6 @@
 // The host's level scene (loaded as Nivel0 … Nivel19, one layout), the GameOver scene, and the
 // prefabs that the level scripts load by path. Layers: 0 props and ground, 8 hero, 9 hero's shots
-// and pets, 10 aliens, 12 aliens' shots, 13 zones and traps, 22 pickups.
+// and pets, 10 aliens, 12 aliens' shots, 13 zones, traps and the hero's Oclusion, 22 pickups.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -123,13 +123,13 @@ public static partial class Host
         var g = Obj(hero, tag: "Jugador", layer: Hero);
         Add<Animator>(g);
         Box(g, 1, 2, 1, trigger: false, cy: 1);
-        Box(Obj("Oclusion", g, tag: "Oclusion", layer: Hero), 1.2f, 2, 1.2f, cy: 1);
+        Box(Obj("Oclusion", g, tag: "Oclusion", layer: Zones), 1.2f, 2, 1.2f, cy: 1);
         var holder = Obj("Weapons", g, 0.4f, 1, 0.3f);
         Add<WeaponChange>(holder);
         var shield = Obj("Shield", g, layer: Hero);
         Box(shield, 2, 2, 2, cy: 1);
         var armor = Obj("Armor", g, layer: Hero);
-        Box(armor, 2, 2, 2, cy: 1);
+        Box(armor, 1, 2, 1, cy: 1);
         var oneUp = Obj("OneUpEffect", g);
         Add<DeactivateAwake>(oneUp);
         Add<DeactivateTime>(oneUp);

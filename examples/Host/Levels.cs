@@ -102,7 +102,7 @@ public static partial class Host
             Add<Vega>(g, v =>
             {
                 v.head = Obj("Head", g, 0, 4, 0).transform;
-                v.firePos = Obj("FirePos", g, 0, 1, 1).transform;
+                v.firePos = Obj("FirePos", v.head.gameObject, 0, 0, 1).transform;
                 v.fireflash = Flash(g);
             });
             return g;

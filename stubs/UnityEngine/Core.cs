@@ -44,8 +44,6 @@ namespace UnityEngine
             if (go.activeSelf) Engine.Activate(go);
             return go;
         }
-
-        public static Object Instantiate(Object original) => Instantiate(original, Vector3.zero, Quaternion.identity);
     }
 
     public sealed class GameObject : Object
@@ -56,7 +54,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -118,7 +115,6 @@ namespace UnityEngine
         public override string name { get => go.name; set => go.name = value; }
         public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() where T : class => go.GetComponent<T>();
-        public void SendMessage(string method) => go.SendMessage(method);
     }
 
     public class Behaviour : Component
@@ -175,11 +171,6 @@ namespace UnityEngine
             MethodInfo m = Engine.Find(GetType(), methodName);
             return StartCoroutine((IEnumerator)m.Invoke(this, null));
         }
-
-        public void StopAllCoroutines()
-        {
-            foreach (var c in Engine.coroutines.Where(c => c.owner == this)) c.done = true;
-        }
     }
 
     public enum Space { World, Self }
@@ -206,8 +197,6 @@ namespace UnityEngine
         }
 
         public Transform root => parentT == null ? this : parentT.root;
-        public int childCount => children.Count;
-        public Transform GetChild(int i) => children[i];
 
         Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
 
@@ -396,7 +385,6 @@ namespace UnityEngine
             frameCount++;
             Starts();
             float dt = FrameTime * Time.timeScale;
-            Time.frameStart = Time.time;
             float end = Time.time + dt;
             while (Time.fixedTime + Time.fixedDeltaTime <= end)
             {
@@ -459,7 +447,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Clear();
-            Time.time = Time.fixedTime = Time.frameStart = 0;
+            Time.time = Time.fixedTime = 0;
             Time.timeScale = 1;
             Resources.prefabs.Clear();
             SceneManagement.SceneManager.scenes.Clear();

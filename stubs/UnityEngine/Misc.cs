@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, fixedTime, frameStart;
+        public static float time, deltaTime, fixedTime;
         public static float timeScale = 1;
         public static float fixedDeltaTime = 0.02f;
     }

@@ -24,7 +24,7 @@ public class MenuTests : Play
         Run("wait 0.2", "click RobotsButton");
         Assert.True(Shown("Home"));
         Assert.Equal("GALA", TextOf("HeroName"));
-        Assert.Equal("Gun(Clone)", Obj("Hand").transform.GetChild(0).name);
+        Assert.Equal(new[] { "Gun(Clone)" }, Children("Hand"));
         Assert.Equal("Vega te escolta y ayuda a matar a todos los enemigos.", TextOf("RobotDescription"));
     }
 
@@ -82,8 +82,7 @@ public class MenuTests : Play
     {
         StartHome("POMY", ("POMYWeapon0", "Pistol"));
         Run("wait 0.2", "click POMY(Clone) SetBuyWeapon Tesla", "wait 0.1");
-        Assert.Equal("Tesla(Clone)", Obj("Hand").transform.GetChild(0).name);
-        Assert.Equal(1, Obj("Hand").transform.childCount);
+        Assert.Equal(new[] { "Tesla(Clone)" }, Children("Hand"));
         Assert.Equal("Pistol", GeneralVars.nWeapon0);
         Assert.Equal("Pistol", PlayerPrefs.GetString("POMYWeapon0"));
     }

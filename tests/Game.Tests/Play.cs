@@ -56,6 +56,7 @@ public abstract class Play
 
     protected static GameObject Obj(string name) => Host.Find(name);
     protected static bool Shown(string name) => Engine.AllObjects().Any(g => g.name == name && g.activeInHierarchy);
+    protected static string[] Children(string name) => Engine.AllObjects().Where(g => g.transform.parent == Obj(name).transform).Select(g => g.name).ToArray();
     protected static int Count(string name) => Engine.AllObjects().Count(g => g.name == name);
     protected static string TextOf(string name) => Obj(name).GetComponent<Text>().text;
 }

@@ -84,7 +84,7 @@ public static partial class Host
             object[] args = arg == null ? new object[0]
                 : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
             try { m.Invoke(mb, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            catch (TargetInvocationException e) { Engine.Fault(e.InnerException); }
             return;
         }
         throw new ArgumentException(name + " has no method " + method);

@@ -10,7 +10,7 @@ while ((line = Console.ReadLine()) != null)
     {
         if (!Host.Execute(line)) break;
     }
-    catch (ArgumentException e)
+    catch (Exception e) when (e is ArgumentException || e is FormatException || e is InvalidCastException)
     {
         Console.WriteLine("error: " + e.Message);
     }

@@ -335,9 +335,13 @@ namespace UnityEngine
             if (m == null || m.GetParameters().Length != args.Length) return;
             object r;
             try { r = m.Invoke(mb, args); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            catch (TargetInvocationException e) { Fault(e.InnerException); return; }
             if (r is IEnumerator routine) mb.StartCoroutine(routine);
         }
+
+        /// <summary>A script's exception is reported and the game goes on, as in the engine.</summary>
+        public static void Fault(Exception e) =>
+            Log("exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim());
 
         /// <summary>Runs a coroutine until its next wait.</summary>
         internal static void Step(Coroutine c)
@@ -346,7 +350,10 @@ namespace UnityEngine
             while (c.stack.Count > 0 && !c.done)
             {
                 IEnumerator top = c.stack.Peek();
-                if (!top.MoveNext()) { c.stack.Pop(); continue; }
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Fault(e); break; }
+                if (!more) { c.stack.Pop(); continue; }
                 switch (top.Current)
                 {
                     case WaitForSeconds w: c.wakeTime = Time.time + w.seconds; c.frame = frameCount; return;

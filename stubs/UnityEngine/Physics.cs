@@ -62,7 +62,7 @@ namespace UnityEngine
     public static class Physics
     {
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        static List<(Collider, Collider)> touching = new List<(Collider, Collider)>();
         static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
 
         /// <summary>The host's layer matrix: layers that neither touch nor trigger each other.</summary>
@@ -94,7 +94,7 @@ namespace UnityEngine
             }
 
             var all = Live();
-            var now = new HashSet<(Collider, Collider)>();
+            var now = new List<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
                 {
@@ -105,10 +105,13 @@ namespace UnityEngine
                     if (amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z)
                         now.Add((a, b));
                 }
+            // Lists keep the messages in the same order run after run.
             var before = touching;
+            var was = new HashSet<(Collider, Collider)>(before);
+            var isNow = new HashSet<(Collider, Collider)>(now);
             touching = now;
-            foreach (var p in now) Send(p, before.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
-            foreach (var p in before.Where(p => !now.Contains(p) && p.Item1 && p.Item2)) Send(p, "OnTriggerExit");
+            foreach (var p in now) Send(p, was.Contains(p) ? "OnTriggerStay" : "OnTriggerEnter");
+            foreach (var p in before.Where(p => !isNow.Contains(p) && p.Item1 && p.Item2)) Send(p, "OnTriggerExit");
         }
 
         static void Send((Collider a, Collider b) p, string message)

@@ -37,6 +37,7 @@ public abstract class Play
     {
         output.Clear();
         foreach (var c in commands) Host.Execute(c);
+        Assert.DoesNotContain(output, l => l.StartsWith("exception:"));
         return string.Join("\n", output);
     }
 

@@ -33,8 +33,21 @@ public static partial class Host
         Resources.Register("PlayerAmmo/ProyectilShot", () => Shot<Shot>("ProyectilShot"));
         Resources.Register("PlayerAmmo/BeamPulse", () => Shot<BeamPulse>("BeamPulse"));
         Resources.Register("PlayerAmmo/ProyectilLlama", () => Shot<Llama>("ProyectilLlama"));
-        Resources.Register("PlayerAmmo/Grenade", () => Sheet<Grenade>("Grenade", g => { g.dim = new Vector2(4, 4); g.x = 4; }));
-        Resources.Register("PlayerAmmo/Roket", () => Sheet<Roket>("Roket", r => { r.dim = new Vector2(4, 4); r.x = 4; }));
+        Resources.Register("PlayerAmmo/Grenade", () =>
+        {
+            var g = Shot<Grenade>("Grenade");
+            Add<Rigidbody>(g);
+            var grenade = g.GetComponent<Grenade>();
+            (grenade.thisR, grenade.dim, grenade.x) = (Add<Renderer>(Obj("Sprite", g)), new Vector2(4, 4), 4);
+            return g;
+        });
+        Resources.Register("PlayerAmmo/Roket", () =>
+        {
+            var g = Shot<Roket>("Roket");
+            var roket = g.GetComponent<Roket>();
+            (roket.thisR, roket.dim, roket.x) = (Add<Renderer>(Obj("Sprite", g)), new Vector2(4, 4), 4);
+            return g;
+        });
         Resources.Register("PlayerAmmo/Explosion", () => Blast("Explosion", 6));
         Resources.Register("PlayerAmmo/ExplosionLarge", () => Blast("ExplosionLarge", 8));
         Resources.Register("Pet/LaserVega", () => Shot<LaserVega>("LaserVega"));
@@ -196,16 +209,6 @@ public static partial class Host
         var g = Obj(name, layer: layer, tag: layer == AlienShots ? "AlienFire" : null);
         Box(g, 0.4f, 0.4f, 2);
         Add<T>(g);
-        return g;
-    }
-
-    static GameObject Sheet<T>(string name, Action<T> set) where T : MonoBehaviour, new()
-    {
-        var g = Obj(name, layer: Shots);
-        Box(g, 0.4f, 0.4f, 0.4f);
-        if (typeof(T) == typeof(Grenade)) Add<Rigidbody>(g);
-        var r = Add<Renderer>(Obj("Sprite", g));
-        Add<T>(g, s => { set(s); typeof(T).GetField("thisR").SetValue(s, r); });
         return g;
     }
 

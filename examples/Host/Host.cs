@@ -108,8 +108,6 @@ public static partial class Host
         }
     }
 
-    static string Show(Color c) => c.ToString();
-
     /// <summary>The active UI: texts, sliders, toggles, buttons, images and panels.</summary>
     static void Screen()
     {
@@ -117,12 +115,12 @@ public static partial class Host
         {
             var parts = new List<string>();
             if (g.GetComponent<CanvasGroup>() is CanvasGroup cg) parts.Add("panel, taps " + (cg.blocksRaycasts ? "on" : "off"));
-            if (g.GetComponent<Text>() is Text t) parts.Add("text \"" + t.text + "\" " + Show(t.color));
+            if (g.GetComponent<Text>() is Text t) parts.Add("text \"" + t.text + "\" " + t.color);
             if (g.GetComponent<Slider>() is Slider s) parts.Add("slider " + s.value.ToString("0.##", CultureInfo.InvariantCulture));
             if (g.GetComponent<Toggle>() is Toggle tg) parts.Add("toggle " + (tg.isOn ? "on" : "off"));
-            if (g.GetComponent<Button>() is Button b) parts.Add("button " + (b.interactable ? "" : "disabled ") + Show(b.colors.normalColor));
+            if (g.GetComponent<Button>() is Button b) parts.Add("button " + (b.interactable ? "" : "disabled ") + b.colors.normalColor);
             if (g.GetComponent<Image>() is Image i)
-                parts.Add("image " + (i.sprite ? i.sprite.name : "-") + " " + Show(i.color) + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : ""));
+                parts.Add("image " + (i.sprite ? i.sprite.name : "-") + " " + i.color + (i.fillAmount < 1 ? " fill " + i.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : ""));
             if (parts.Count > 0) Engine.Log("  " + g.name + ": " + string.Join(", ", parts));
         }
     }

@@ -1,7 +1,6 @@
 // The host's level scene (loaded as Nivel0 … Nivel19, one layout), the GameOver scene, and the
 // prefabs that the level scripts load by path. Layers: 0 props and ground, 8 hero, 9 hero's shots
 // and pets, 10 aliens, 12 aliens' shots, 13 zones, traps and the hero's Oclusion, 22 pickups.
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -389,17 +388,17 @@ public static partial class Host
         var small = Place(Alien<AiAlien10>("SmallAlien"), 45, 5);
         Add<ActiveAliensPortal>(Zone("PortalZone", 35), a => a.aliens = new[] { beamer.transform, small.transform });
 
-        Prop("Crate", 30, 0, course, Obj("CrateBroken", course, 30, 0, 0), typeof(Crate));
-        Prop("Barrel", 32, 4, course, Obj("BarrelBroken", course, 32, 0, 4), typeof(Barrel));
+        Prop("Crate", 30, 0, course, Add<Crate>(Obj("CrateBroken", course, 30, 0, 0)).gameObject);
+        Prop("Barrel", 32, 4, course, Add<Barrel>(Obj("BarrelBroken", course, 32, 0, 4)).gameObject);
         var cloud = Obj("PoisonCloud", course, 32, 0, -4, layer: Zones, active: false);
         Box(cloud, 4, 3, 4);
         Add<PoisonTrapCollider>(cloud);
         Add<DeactivateTime>(cloud, d => d.nTime = 3);
-        Prop("PoisonBarrel", 32, -4, course, Obj("PoisonBarrelBroken", course, 32, 0, -4), typeof(BarrelPoison)).GetComponent<ObjDestroy>().obj.GetComponent<BarrelPoison>().exp = cloud;
+        Prop("PoisonBarrel", 32, -4, course, Add<BarrelPoison>(Obj("PoisonBarrelBroken", course, 32, 0, -4), b => b.exp = cloud).gameObject);
         var oneUp = Obj("OneUp", course, 30, 0, 7, layer: Pickups);
         Box(oneUp, 1.5f, 2, 1.5f);
         Add<Drop1up>(oneUp, d => { d.planeF = Add<MeshFilter>(Obj("Plane", oneUp)); d.plane = Add<Renderer>(d.planeF.gameObject); });
-        Prop("LifeCrate", 30, 7, course, oneUp, null);
+        Prop("LifeCrate", 30, 7, course, oneUp);
 
         var fire = Zone("FireTrap", 55, 3);
         Add<FireTrap>(fire, f => f.particulas = Add<ParticleSystem>(Obj("Flames", fire)));
@@ -435,16 +434,12 @@ public static partial class Host
         Add<LevelEnd>(Zone("LevelEnd", 120));
     }
 
-    /// <summary>A breakable prop that turns into its replacement (with that script) when broken.</summary>
-    static GameObject Prop(string name, float x, float z, GameObject parent, GameObject replacement, Type script)
+    /// <summary>A breakable prop that turns into its replacement when broken.</summary>
+    static void Prop(string name, float x, float z, GameObject parent, GameObject replacement)
     {
         var g = Obj(name, parent, x, 0, z, tag: "ObjDestroy");
         Add<Renderer>(g);
         Box(g, 1.5f, 2, 1.5f, trigger: false, cy: 1);
         Add<ObjDestroy>(g, o => { o.obj = replacement; o.Salud = 10; });
-        if (script == typeof(Crate)) Add<Crate>(replacement);
-        if (script == typeof(Barrel)) Add<Barrel>(replacement);
-        if (script == typeof(BarrelPoison)) Add<BarrelPoison>(replacement);
-        return g;
     }
 }

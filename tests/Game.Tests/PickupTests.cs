@@ -6,6 +6,13 @@ using Xunit;
 /// <summary>Coins, crystals, the 1-up and the power-ups, in the host's level scene.</summary>
 public class PickupTests : Play
 {
+    /// <summary>Brings out a drop from the pool at that spot, as UiPool.InstantiateDrop does.</summary>
+    static void Drop(Transform drop, Vector3 at)
+    {
+        drop.position = at;
+        drop.gameObject.SetActive(true);
+    }
+
     [Fact]
     public void CoinsCountAndFlyToTheScore()
     {
@@ -34,8 +41,7 @@ public class PickupTests : Play
     public void DroppedCoinsBlinkOutAfterTwelveSeconds()
     {
         EnterLevel();
-        UiPool.dropCoins[0].position = new Vector3(0, 0, 10);
-        UiPool.dropCoins[0].gameObject.SetActive(true);
+        Drop(UiPool.dropCoins[0], new Vector3(0, 0, 10));
         Assert.Equal(1, UiZona.coinsPossible);
         Run("wait 12.05");
         Assert.False(UiPool.dropCoins[0].GetComponent<DropCoin>().coinR.enabled);
@@ -47,8 +53,7 @@ public class PickupTests : Play
     public void CrystalsCountAndTheOneUpAddsALife()
     {
         EnterLevel();
-        UiPool.dropCristal.position = new Vector3(0, 0, 0);
-        UiPool.dropCristal.gameObject.SetActive(true);
+        Drop(UiPool.dropCristal, Vector3.zero);
         Run("wait 0.1");
         Assert.Equal("1", TextOf("Cristals"));
         Get<ObjDestroy>("LifeCrate").DecrementaSalud(10);
@@ -64,8 +69,7 @@ public class PickupTests : Play
     public void PowerUpPickupPutsItsPowerOnTheButton()
     {
         EnterLevel();
-        UiPool.dropPowerUp.position = new Vector3(0, 0, 0);
-        UiPool.dropPowerUp.gameObject.SetActive(true);
+        Drop(UiPool.dropPowerUp, Vector3.zero);
         Run("wait 0.1");
         Assert.InRange(GeneralVars.nAdd, 0, 5);
         Assert.Equal("imageAdd" + GeneralVars.nAdd, Get<Image>("PowerUpButton").sprite.name);

@@ -346,6 +346,7 @@ public class PlayerMovement : MonoBehaviour
 
     public void SkipAd()
     {
+        GeneralVars.nPause = false;
         SceneManager.LoadScene("GameOver");
     }
 }

@@ -10,6 +10,7 @@ public class UiButtonAdd : MonoBehaviour {
 			UiBars.bars.energy[1] = 100;
 			UiBars.bars.SetEnergy(0);
 			UiAudioFx.audioFX.PlayReload();
+			GeneralVars.nAdd = -1;
 			
 		}else{
 			PlayerMovement.pj0.add[GeneralVars.nAdd].SetActive(true);

@@ -336,8 +336,10 @@ public static partial class Host
             Add<ButtonPress>(b.fireJoysticImage.gameObject);
             b.joystick = joystick;
             b.changeButton = ButtonObj("WeaponButton", hud);
-            b.spriteAdd = Add<Image>(Obj("PowerUpButton", hud));
-            Add<UiButtonAdd>(b.spriteAdd.gameObject);
+            var power = ButtonObj("PowerUpButton", hud);
+            b.spriteAdd = Add<Image>(power.gameObject);
+            var use = Add<UiButtonAdd>(power.gameObject);
+            power.onClick.AddListener(() => { use.Use(); power.gameObject.SetActive(false); });
             b.fireButton = new Sprite[2];
             b.munitionImages = new Sprite[2];
             b.colorBar = new Color[2];

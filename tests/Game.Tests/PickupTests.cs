@@ -85,7 +85,8 @@ public class PickupTests : Play
         UiBars.bars.energy[0] = 10;
         GeneralVars.nAdd = power;
         UiBars.bars.ActiveDropButton(power);
-        Run("click PowerUpButton Use", "wait 0.1");
+        Run("click PowerUpButton", "wait 0.1");
+        Assert.False(Shown("PowerUpButton"));
         switch (power)
         {
             case 0:
@@ -113,6 +114,6 @@ public class PickupTests : Play
                 Assert.True(UiBars.bars.energy[0] >= 100);
                 break;
         }
-        if (power < 5) Assert.Equal(-1, GeneralVars.nAdd);
+        Assert.Equal(-1, GeneralVars.nAdd);
     }
 }

@@ -183,6 +183,13 @@ public static partial class Host
 
     static GameObject Picture(string name, GameObject parent) => Add<Image>(Obj(name, parent)).gameObject;
 
+    static Slider SliderObj(string name, GameObject parent, Action onChange, float min = 0, float max = 1)
+    {
+        var s = Add<Slider>(Obj(name, parent), x => { x.minValue = min; x.maxValue = max; });
+        s.onValueChanged.AddListener(v => onChange());
+        return s;
+    }
+
     static Button ButtonObj(string name, GameObject parent, Action onClick = null)
     {
         var b = Add<Button>(Obj(name, parent));

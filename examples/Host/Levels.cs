@@ -319,7 +319,7 @@ public static partial class Host
         var hud = panels[1];
         var joystick = Obj("Joystick", hud);
         var bars = Obj("Bars", hud);
-        Add<UiBars>(bars, b =>
+        var uiBars = Add<UiBars>(bars, b =>
         {
             b.levelTime = 180;
             b.lives = Label("Lives", bars);
@@ -346,7 +346,7 @@ public static partial class Host
             b.imageAdd = new Sprite[6];
         });
         Add<UiSetSprites>(bars);
-        bars.GetComponent<UiBars>().changeButton.onClick.AddListener(bars.GetComponent<UiBars>().WeaponChange);
+        uiBars.changeButton.onClick.AddListener(uiBars.WeaponChange);
         var aoe = Obj("AreaAttack", hud);
         Add<Image>(aoe);
         Add<PlayerAOE>(aoe, p => p.sf = follow);
@@ -355,12 +355,9 @@ public static partial class Host
         var options = Obj("Options", panels[2]);
         Add<UiOptionsGame>(options, o =>
         {
-            o.music = Add<Slider>(Obj("MusicSlider", options));
-            o.fx = Add<Slider>(Obj("FxSlider", options));
-            o.cam = Add<Slider>(Obj("CamSlider", options), s => { s.minValue = 0.5f; s.maxValue = 1.5f; });
-            o.music.onValueChanged.AddListener(v => o.MusicLevel());
-            o.fx.onValueChanged.AddListener(v => o.FxLevel());
-            o.cam.onValueChanged.AddListener(v => o.CamLevel());
+            o.music = SliderObj("MusicSlider", options, o.MusicLevel);
+            o.fx = SliderObj("FxSlider", options, o.FxLevel);
+            o.cam = SliderObj("CamSlider", options, o.CamLevel, 0.5f, 1.5f);
         });
         var cont = ButtonObj("ContinueButton", panels[4], zona.Continue);
         Add<UiContinueColor>(cont.gameObject);

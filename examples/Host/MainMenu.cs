@@ -112,13 +112,10 @@ public static partial class Host
         // 5: options, with the sliders and the toggle wired to their handlers.
         Add<UiOptions>(panels[5], o =>
         {
-            o.music = Add<Slider>(Obj("MusicSlider", panels[5]));
-            o.fx = Add<Slider>(Obj("FxSlider", panels[5]));
-            o.cam = Add<Slider>(Obj("CamSlider", panels[5]), s => { s.minValue = 0.5f; s.maxValue = 1.5f; });
+            o.music = SliderObj("MusicSlider", panels[5], o.MusicLevel);
+            o.fx = SliderObj("FxSlider", panels[5], o.FxLevel);
+            o.cam = SliderObj("CamSlider", panels[5], o.CamLevel, 0.5f, 1.5f);
             o.aim = Add<Toggle>(Obj("AimToggle", panels[5]));
-            o.music.onValueChanged.AddListener(v => o.MusicLevel());
-            o.fx.onValueChanged.AddListener(v => o.FxLevel());
-            o.cam.onValueChanged.AddListener(v => o.CamLevel());
             o.aim.onValueChanged.AddListener(v => o.AimingTogle());
         });
 

@@ -198,7 +198,7 @@ namespace UnityEngine
 
         public Transform root => parentT == null ? this : parentT.root;
 
-        Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
+        internal Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
 
         public Vector3 position
         {

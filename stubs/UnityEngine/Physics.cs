@@ -18,8 +18,7 @@ namespace UnityEngine
 
         internal void Bounds(out Vector3 min, out Vector3 max)
         {
-            Vector3 s = transform.localScale;
-            for (Transform t = transform.parent; t != null; t = t.parent) s = Vector3.Scale(s, t.localScale);
+            Vector3 s = transform.lossyScale;
             Quaternion r = transform.rotation;
             Vector3 c = transform.position + r * Vector3.Scale(center, s);
             Vector3 h = Vector3.Scale(size, s) * 0.5f, ex = r * new Vector3(h.x, 0, 0), ey = r * new Vector3(0, h.y, 0), ez = r * new Vector3(0, 0, h.z);

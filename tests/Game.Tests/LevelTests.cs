@@ -29,7 +29,7 @@ public class LevelTests : Play
     public void WithoutAHeroSavedPomyPlays()
     {
         Start(("sLanguage", 1));
-        Run("click Menu SelectLevel", "wait 0.2", "click Levels PlayGame 0", "wait 1.1");
+        PlayFirstLevel();
         Assert.True(Shown("POMY"));
         Assert.Equal("pomyAOE", Get<Image>("AreaAttack").sprite.name);
     }

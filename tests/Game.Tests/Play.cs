@@ -41,12 +41,16 @@ public abstract class Play
         return string.Join("\n", output);
     }
 
-    /// <summary>From the home panel through the level select into the first level, its transition over.</summary>
+    /// <summary>A start on the home panel with that hero, then into the first level.</summary>
     protected void EnterLevel(string hero = "POMY", params (string key, object value)[] saved)
     {
         StartHome(hero, saved);
-        Run("wait 0.2", "click Menu SelectLevel", "wait 0.2", "click Levels PlayGame 0", "wait 1.1", "wait 0.6");
+        PlayFirstLevel();
     }
+
+    /// <summary>From the main menu through the level select into the first level, its transition over.</summary>
+    protected void PlayFirstLevel() =>
+        Run("wait 0.2", "click Menu SelectLevel", "wait 0.2", "click Levels PlayGame 0", "wait 1.1", "wait 0.6");
 
     protected static PlayerMovement Hero => PlayerMovement.pj0;
 

@@ -90,7 +90,8 @@ public class RunTests : Play
         Assert.True(Shown("GameOverPanel"));
         Assert.Equal(0f, Hero.health);
         Assert.Contains("scene: GameOver", Run("click SkipButton"));
-        Run("click Menu", "wait 0.2", "click Menu SelectLevel", "wait 0.2", "click Levels PlayGame 0", "wait 1.7");
+        Run("click Menu");
+        PlayFirstLevel();
         Teleport(16, 3);
         Run("wait 6");
         Assert.True(Hero.health < 100);

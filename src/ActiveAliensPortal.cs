@@ -26,6 +26,8 @@ public class ActiveAliensPortal : MonoBehaviour
 
 	IEnumerator ActiveAlien()
 	{
+		// The trigger goes off at once, so entering again during the wait opens no more portals.
+		GetComponent<Collider>().enabled = false;
 		//particula de inicio del portal
 		UiMusic.music.PlayGame();
 		UiAudioFx.audioFX.PlayAlienPortal();

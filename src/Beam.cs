@@ -55,7 +55,7 @@ public class Beam : MonoBehaviour {
                 if (go.tag == "Enemigo")
                 {
                     go.GetComponent<AlienHealt>().DecrementaSalud(7f * GeneralVars.nUpDamage);
-                    UiPool.alienBlood[UiPool.alienBloodCount].position = impact.position;
+                    UiPool.alienBlood[UiPool.alienBloodCount].position = hit.point;
                     UiPool.alienBlood[UiPool.alienBloodCount].gameObject.SetActive(true);
                     UiPool.alienBloodCount++;
                     if (UiPool.alienBloodCount >= UiPool.alienBlood.Length)

@@ -10,6 +10,7 @@ public class DropCoin : MonoBehaviour {
 	public Transform coinT;
 	public Renderer coinR, haloR;
 	public bool destroy;
+	bool pickup;
 	
 	void Awake () {
 		if(destroy == true){
@@ -22,6 +23,7 @@ public class DropCoin : MonoBehaviour {
 		coinT.localPosition = new Vector3(0, 1, 0);
 		coinR.enabled = true;
 		haloR.enabled = true;
+		pickup = false;
 		if(destroy == true){
 			// Each coin that becomes active adds to coinsPossible.
 			UiZona.coinsPossible ++;	//para los del drop dentro del tesoro de las misiones
@@ -39,10 +41,11 @@ public class DropCoin : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider hit) {
 		// Counts as a pickup when touched by something tagged "Oclusion".
-		if(hit.gameObject.tag == "Oclusion"){
+		// A second trigger contact during the flight counts nothing more.
+		if(hit.gameObject.tag == "Oclusion" && !pickup){
+			pickup = true;
 			StartCoroutine(PickUp());
 			UiAudioFx.audioFX.PlayPickUp();
-			// A second trigger contact during the flight would count the coin again.
 			GeneralVars.nCoins ++;
 			UiBars.bars.SetCoins();
 		}

@@ -33,8 +33,8 @@ public class DropCristal : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider hit) {
-		if(hit.gameObject.tag == "Oclusion"){
-			// Touching it again during the flight counts it again and restarts nothing.
+		if(hit.gameObject.tag == "Oclusion" && !pickup){
+			// Touching it again during the flight counts nothing more.
 			pickup = true;
 			UiAudioFx.audioFX.PlayPickUp();
 			GeneralVars.nDiamonds ++;

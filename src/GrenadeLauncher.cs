@@ -63,7 +63,8 @@ public class GrenadeLauncher : MonoBehaviour {
 			Casquillo[count].rotation = PuntoCasquillo.rotation;
 			Casquillo[count].gameObject.SetActive (true);
 			// The force is local to the casing spawn point, sending the casing mostly up and
-			// slightly sideways.
+			// slightly sideways; a reused casing's old velocity is cleared first.
+			Casquillo[count].GetComponent<Rigidbody>().velocity=new Vector3(0,0,0);
 			Casquillo[count].GetComponent<Rigidbody>().AddRelativeForce(10,100,0);
 
 			count++;

@@ -48,7 +48,7 @@ public class Lighting : MonoBehaviour {
 				if(other.tag == "Enemigo"){
 					// Fixed 15 damage times nUpDamage; nDamage does not apply to this beam.
 					other.GetComponent<AlienHealt>().DecrementaSalud(15 * GeneralVars.nUpDamage);
-					UiPool.alienBlood[UiPool.alienBloodCount].position = impact.position;
+					UiPool.alienBlood[UiPool.alienBloodCount].position = hit.point;
 					UiPool.alienBlood[UiPool.alienBloodCount].gameObject.SetActive(true);
 					UiPool.alienBloodCount ++;
 					if(UiPool.alienBloodCount >= UiPool.alienBlood.Length){UiPool.alienBloodCount = 0;}

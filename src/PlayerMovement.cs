@@ -184,7 +184,7 @@ public class PlayerMovement : MonoBehaviour
             if (movement.x == 0)
                 anim.SetInteger("Dir", 0);
             else
-                if (movement.x < 0)
+                if (movement.x > 0)
                     anim.SetInteger("Dir", 1);
                 else
                     anim.SetInteger("Dir", -1);

@@ -14,8 +14,9 @@ public class PlayerSpawn : MonoBehaviour {
             GeneralVars.nPersonaje = "POMY";
         GameObject player = Instantiate(Resources.Load("Player/" + (GeneralVars.nPersonaje)), transform.position, transform.rotation) as GameObject;
         player.name = GeneralVars.nPersonaje;
-        // cam is set only if a MainCamera exists. If none exists, this line throws.
-        cam.transform.position = transform.position;
+        // cam is set only if a MainCamera exists; without one the camera is not moved.
+        if (cam)
+            cam.transform.position = transform.position;
         // Only these two robot names spawn a pet, placed 4 units off on x and z.
         if(GeneralVars.nRobot == "VegaRobot" || GeneralVars.nRobot == "EpsilonRobot")
         {

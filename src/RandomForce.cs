@@ -4,8 +4,8 @@ public class RandomForce : MonoBehaviour
 {
     void OnEnable()
     {
-        // Random.Range with int arguments never returns the upper bound, so each axis is -1 or 0.
-        Vector3 ImpulsoDir = new Vector3(Random.Range(-1, 1), Random.Range(-1, 1), Random.Range(-1, 1));
+        // Random.Range with int arguments never returns the upper bound, so each axis is -1, 0 or 1.
+        Vector3 ImpulsoDir = new Vector3(Random.Range(-1, 2), Random.Range(-1, 2), Random.Range(-1, 2));
         GetComponent<Rigidbody>().AddForce(ImpulsoDir);
     }
 }

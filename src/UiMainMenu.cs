@@ -80,7 +80,7 @@ public class UiMainMenu : MonoBehaviour
     {
         if (player)
         {
-            if (player.name != GeneralVars.nPersonaje)
+            if (player.name != GeneralVars.nPersonaje + "(Clone)")
             {
                 Destroy(player);
 

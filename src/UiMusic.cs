@@ -65,8 +65,9 @@ public class UiMusic : MonoBehaviour {
                 audioMusic.loop = false;
                 audioMusic.clip = menu[cla];
                 audioMusic.volume = 0;
+                audioMusic.Play();
 
-                // Fades in at 0.1 every 0.025 s before Play, so a setting of 1 takes about 10
+                // Fades in at 0.1 every 0.025 s after Play, so a setting of 1 takes about 10
                 // steps, about 0.25 s.
                 while (audioMusic.volume < GeneralVars.nMusic) {
 
@@ -77,8 +78,6 @@ public class UiMusic : MonoBehaviour {
 
                 // Clamps the overshoot; 0.3 would otherwise end near 0.4.
                 audioMusic.volume = GeneralVars.nMusic;
-
-                audioMusic.Play();
 
                 // The track does not loop, so this caps it at 55 s plus a fade.
                 StartCoroutine(AudioFade());
@@ -91,17 +90,20 @@ public class UiMusic : MonoBehaviour {
 
     IEnumerator AudioFade() {
 
+        AudioClip clip = audioMusic.clip;
         yield return new WaitForSeconds(55f);
 
-        // Steps 0.01 every 0.05 s, so fading from 1 takes about 100 steps, roughly 5 s.
-        while (audioMusic.volume > 0.009f) {
+        // Steps 0.01 every 0.05 s, so fading from 1 takes about 100 steps, roughly 5 s. Only the
+        // track it was started for is faded and stopped, not music that has replaced it.
+        while (audioMusic.clip == clip && audioMusic.volume > 0.009f) {
 
             audioMusic.volume -=0.01f;
             yield return new WaitForSeconds(0.05f);
 
         }
 
-        audioMusic.Stop();
+        if (audioMusic.clip == clip)
+            audioMusic.Stop();
 
     }
 

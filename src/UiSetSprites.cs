@@ -72,12 +72,12 @@ public class UiSetSprites : MonoBehaviour {
 
         }
 
-        // These channel values are used exactly as written.
+        // These channel values are bytes, 0 to 255.
         if (GeneralVars.nWeapon0 == "GrenadeLauncher") {
 
             bars.fireButton[0] = buttonExplosion;
             bars.munitionImages[0] = iconBulletGrenade;
-            bars.colorBar[0] = new Color(255,200,0,255);
+            bars.colorBar[0] = new Color32(255,200,0,255);
 
         }
 
@@ -109,7 +109,7 @@ public class UiSetSprites : MonoBehaviour {
 
             bars.fireButton[0] = buttonExplosion;
             bars.munitionImages[0] = iconRoket;
-            bars.colorBar[0] = new Color(255,200,0,255);
+            bars.colorBar[0] = new Color32(255,200,0,255);
 
         }
 
@@ -175,7 +175,7 @@ public class UiSetSprites : MonoBehaviour {
 
             bars.fireButton[1] = buttonExplosion;
             bars.munitionImages[1] = iconBulletGrenade;
-            bars.colorBar[1] = new Color(255,200,0,255);
+            bars.colorBar[1] = new Color32(255,200,0,255);
 
         }
 
@@ -207,7 +207,7 @@ public class UiSetSprites : MonoBehaviour {
 
             bars.fireButton[1] = buttonExplosion;
             bars.munitionImages[1] = iconRoket;
-            bars.colorBar[1] = new Color(255,200,0,255);
+            bars.colorBar[1] = new Color32(255,200,0,255);
 
         }
 

@@ -58,7 +58,7 @@ public class UiZona : MonoBehaviour
 
         UnityEngine.Analytics.Analytics.CustomEvent("Pantalla", new System.Collections.Generic.Dictionary<string, object>
         {
-            { "Name", UnityEngine.SceneManagement.SceneManager.GetActiveScene() }
+            { "Name", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name }
         });
 
         if (!GeneralVars.nSeasonStarted)
@@ -474,7 +474,7 @@ public class UiZona : MonoBehaviour
                     break;
                 }
             };
-            UnityEngine.Advertisements.Advertisement.Show(null, options);
+            UnityEngine.Advertisements.Advertisement.Show("rewardedVideoZone", options);
         }
         else
             UiAudioFx.audioFX.PlayError();

@@ -17,6 +17,10 @@ public class AlienTests : Play
         Teleport(35, 0);
         Assert.Contains("sound: audioAlienPortal", Run("wait 0.1"));
         Assert.Contains(Engine.AllObjects(), g => g.name == "Portal(Clone)" && g.activeSelf && g.transform.position == new Vector3(48, 0, 0));
+        Teleport(38, 0);
+        Run("wait 0.1");
+        Teleport(35, 0);
+        Assert.DoesNotContain("sound: audioAlienPortal", Run("wait 0.1"));
         Assert.False(Shown("Beamer"));
         Run("wait 1.5");
         Assert.True(Shown("Beamer") && Shown("SmallAlien"));

@@ -58,6 +58,8 @@ public class LevelTests : Play
         Assert.True(Hero.thisT.position.z > 5);
         Assert.Equal(1, (int)Get<Animator>("POMY").parameters["Dir"]);
         Assert.Equal(90, (float)Get<Animator>("POMY").parameters["Angle"], 1);
+        Run("axis HorizontalDir 0", "axis VerticalDir 1", "axis VerticalMove 0", "axis HorizontalMove 1", "wait 1");
+        Assert.Equal(1, (int)Get<Animator>("POMY").parameters["Dir"]);
     }
 
     [Theory]

@@ -151,6 +151,9 @@ public class RunTests : Play
         Assert.Equal((1, 3, GeneralVars.nCoinsTotal), (PlayerPrefs.GetInt("sProgreso"), PlayerPrefs.GetInt("Nivel0"), PlayerPrefs.GetInt("sCoinsTotal")));
         Assert.True(GeneralVars.nCoinsTotal >= 13);
         Assert.Equal((GeneralVars.nLevel, GeneralVars.nPoints), (PlayerPrefs.GetInt("POMYLevel"), PlayerPrefs.GetInt("POMYPoints")));
+        Run("wait 30");
+        var music = Get<AudioSource>("Music");
+        Assert.Equal(("win", true, 1f), (music.clip.name, music.isPlaying, music.volume));
         Assert.Contains("scene: MainMenu", Run("click Next", "wait 1.1"));
         Run("wait 0.2", "click Menu SelectLevel", "wait 0.2");
         Assert.Equal("2", TextOf("LevelNum1"));

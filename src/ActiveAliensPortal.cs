@@ -15,7 +15,7 @@ public class ActiveAliensPortal : MonoBehaviour
 		// does not shift the portals.
 		alienPos = new Vector3[aliens.Length];
 		for (int nI=0; nI<aliens.Length; nI++)
-			alienPos[nI] = aliens[nI].transform.position;
+			alienPos[nI] = aliens[nI].position;
 	} 
 
 	void OnTriggerEnter(Collider hit)

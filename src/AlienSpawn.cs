@@ -9,7 +9,7 @@ public class AlienSpawn : MonoBehaviour
 {
 	void OnTriggerEnter(Collider hit)
 	{
-		if (hit.GetComponent<Collider>().gameObject.tag == "Oclusion")
+		if (hit.gameObject.tag == "Oclusion")
 			StartCoroutine(Sleep());
 	}
 

@@ -302,7 +302,7 @@ public class PlayerMovement : MonoBehaviour
         yield return new WaitForSeconds(2.0f);
         GeneralVars.nVidas -= 1;
         UiBars.bars.SetLives();
-        health = (GeneralVars.nHealth * 10) + 100; ;
+        health = (GeneralVars.nHealth * 10) + 100;
         UiBars.bars.SetHealth(health);
         anim.SetBool("Dead", false);
     }

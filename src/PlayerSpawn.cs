@@ -16,7 +16,7 @@ public class PlayerSpawn : MonoBehaviour {
         player.name = GeneralVars.nPersonaje;
         // cam is set only if a MainCamera exists; without one the camera is not moved.
         if (cam)
-            cam.transform.position = transform.position;
+            cam.position = transform.position;
         // Only these two robot names spawn a pet, placed 4 units off on x and z.
         if(GeneralVars.nRobot == "VegaRobot" || GeneralVars.nRobot == "EpsilonRobot")
         {

@@ -162,7 +162,7 @@ public class UiZona : MonoBehaviour
         else
             totalPosible = ((coinsPossible + aliensToKill + ((coinsPossible + aliensToKill) / 3)) * GeneralVars.nLevel );
 
-        xp.value = (float)GeneralVars.nXP / (totalPosible );
+        xp.value = GeneralVars.nXP / totalPosible;
         alienT.text = "0/" + aliensToKill.ToString();
 
         //Tiempo
@@ -189,7 +189,7 @@ public class UiZona : MonoBehaviour
                 if (GeneralVars.nXP < totalPosible)
                 {
                     alienT.text = i + "/" + aliensToKill.ToString();
-                    xp.value = (float)GeneralVars.nXP / (totalPosible);
+                    xp.value = GeneralVars.nXP / totalPosible;
                     yield return new WaitForSeconds(timeStep);
                 }
                 else
@@ -240,7 +240,7 @@ public class UiZona : MonoBehaviour
                 GeneralVars.nXP += 0.1f;
                 if (GeneralVars.nXP < totalPosible)
                 {
-                    xp.value = (float)GeneralVars.nXP / (totalPosible);
+                    xp.value = GeneralVars.nXP / totalPosible;
                     yield return new WaitForSeconds(timeStep);
 
                 }
@@ -284,7 +284,7 @@ public class UiZona : MonoBehaviour
                 if (GeneralVars.nXP < totalPosible)
                 {
                     coinsT.text = i + "/" + coinsPossible.ToString();
-                    xp.value = (float)GeneralVars.nXP / (totalPosible);
+                    xp.value = GeneralVars.nXP / totalPosible;
                     yield return new WaitForSeconds(timeStep);
 
                 }

@@ -15,12 +15,12 @@ public class WeaponChange : MonoBehaviour
             GeneralVars.nWeapon0 = "Gun";
         weapon[0] = Instantiate(Resources.Load("PlayerWeapons/" + GeneralVars.nWeapon0), transform.position, transform.rotation) as GameObject;
         weapon[0].transform.parent = transform;
-        weapon[0].gameObject.SetActive(false);
+        weapon[0].SetActive(false);
         if (GeneralVars.nWeapon1 != string.Empty)
         {
             weapon[1] = Instantiate(Resources.Load("PlayerWeapons/" + GeneralVars.nWeapon1), transform.position, transform.rotation) as GameObject;
             weapon[1].transform.parent = transform;
-            weapon[1].gameObject.SetActive(false);
+            weapon[1].SetActive(false);
         }
         ChangeWeapon();
     }

@@ -11,8 +11,8 @@ public class DropSpeed : MonoBehaviour {
 	}
 
 	void Update () {
-		// Degrees to radians (0.017453292 = pi/180), so particles face the ship's heading.
-		thisPS.startRotation = PlayerMovement.pj0.thisT.eulerAngles.y*0.017453292f;
+		// Degrees to radians, so particles face the hero's heading.
+		thisPS.startRotation = PlayerMovement.pj0.thisT.eulerAngles.y*Mathf.Deg2Rad;
 	}
 
 	void OnEnable () {

@@ -170,6 +170,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Infinity = float.PositiveInfinity;
+        public const float Deg2Rad = (float)(Math.PI / 180);
         public static float Abs(float f) => Math.Abs(f);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);

@@ -18,12 +18,12 @@ public class DropsPowerUp : MonoBehaviour {
 		// in nAdd.
 		num = Random.Range(0,6);
 		StartCoroutine(Play());
-		Vector2 thisVector2 = new Vector2(0.125f,0.125f);
+		Vector2 size = new Vector2(0.125f,0.125f);
 		// Eight-column atlas of 0.125 cells; the icon is column num of the third row from the top,
 		// y = 1-0.125-0.25 = 0.625.
-		Vector2 thisOffset = new Vector2(num*thisVector2.x,1-thisVector2.y-(2*thisVector2.y));
+		Vector2 thisOffset = new Vector2(num*size.x,1-size.y-(2*size.y));
 		plane.material.SetTextureOffset("_MainTex", thisOffset);
-		plane.material.SetTextureScale("_MainTex", thisVector2);
+		plane.material.SetTextureScale("_MainTex", size);
 	}
 	
 	void Update () {

@@ -3,16 +3,16 @@ using UnityEngine;
 public class LaserTrap : MonoBehaviour 
 {
 	private Transform thisT;
-	private Renderer thiR; 
+	private Renderer thisR; 
 	private float vel = 5;
 	private Vector2 offset = new Vector2(0,0);
 
 	void Awake()
 	{
 		thisT = transform;
-		thiR = GetComponent<Renderer>();
+		thisR = GetComponent<Renderer>();
 		offset.y=0.5f;
-		thiR.material.mainTextureScale = new Vector2(1, 0.5f);
+		thisR.material.mainTextureScale = new Vector2(1, 0.5f);
 		vel = 5;
 	}
 
@@ -21,10 +21,10 @@ public class LaserTrap : MonoBehaviour
 		// Random horizontal texture offset each frame makes the laser flicker.
 		offset.y=0.5f;
 		offset.x = Random.Range(0f, 1f);
-		thiR.material.mainTextureScale = new Vector2(1, 0.5f);
+		thisR.material.mainTextureScale = new Vector2(1, 0.5f);
 
-		if (thiR.enabled) 
-			thiR.material.mainTextureOffset = offset;
+		if (thisR.enabled) 
+			thisR.material.mainTextureOffset = offset;
 
 		// Moves up and down between heights 0 and 5 at 5 units/s.
 		if (thisT.position.y>5)

@@ -4,18 +4,18 @@ public class T_Scroll : MonoBehaviour {
 
 	public 	Vector2 		t_Anim;
 	private Vector2 		offset = Vector2.zero;
-	private Renderer 		thiR;
+	private Renderer 		thisR;
 	
 	void Awake(){
-		thiR = GetComponent<Renderer>();
+		thisR = GetComponent<Renderer>();
 	}
 
 	void Update () {
 		// The speed is scaled by 0.01, so t_Anim is in hundredths of UV per second. The offset
 		// keeps growing even while the renderer is hidden.
 		offset += (t_Anim * Time.deltaTime * 0.01f);
-		if (thiR.enabled){
-			thiR.material.mainTextureOffset = offset;
+		if (thisR.enabled){
+			thisR.material.mainTextureOffset = offset;
 		}
 	}
 }

@@ -9,15 +9,12 @@ public class UiContinueColor : MonoBehaviour {
 		
 		// Green when there are gems in this level or in total, otherwise red.
 		if (GeneralVars.nDiamonds > 0){
-			Color32 newColorG = new Color32(135, 255, 0, 255);
-			cb.normalColor = newColorG;
+			cb.normalColor = new Color32(135, 255, 0, 255);
 		}else{
 			if (GeneralVars.nDiamondsTotal > 0){
-				Color32 newColorG = new Color32(135, 255, 0, 255);
-				cb.normalColor = newColorG;
+				cb.normalColor = new Color32(135, 255, 0, 255);
 			}else{
-				Color32 newColorG = new Color32(255, 0, 0, 255);
-				cb.normalColor = newColorG;
+				cb.normalColor = new Color32(255, 0, 0, 255);
 			}
 		}
 		thisB.colors = cb;

@@ -10,18 +10,18 @@ public class DropShield : MonoBehaviour {
 	void Awake () {
 		// The atlas is a 4x4 grid of quarter-size cells; the eight offsets cover its top two rows,
 		// read left to right from the top-left cell.
-		Vector2 thisOffset=new Vector2(0.25f,0.25f);
+		Vector2 size=new Vector2(0.25f,0.25f);
 		// Y counts down from the top: row 0 sits at 1-0.25 = 0.75 and row 1 at 0.5.
-		offset[0] = new Vector2(0*thisOffset.x,1-thisOffset.y-(0*thisOffset.y));
-		offset[1] = new Vector2(1*thisOffset.x,1-thisOffset.y-(0*thisOffset.y));
-		offset[2] = new Vector2(2*thisOffset.x,1-thisOffset.y-(0*thisOffset.y));
-		offset[3] = new Vector2(3*thisOffset.x,1-thisOffset.y-(0*thisOffset.y));
-		offset[4] = new Vector2(0*thisOffset.x,1-thisOffset.y-(1*thisOffset.y));
-		offset[5] = new Vector2(1*thisOffset.x,1-thisOffset.y-(1*thisOffset.y));
-		offset[6] = new Vector2(2*thisOffset.x,1-thisOffset.y-(1*thisOffset.y));
-		offset[7] = new Vector2(3*thisOffset.x,1-thisOffset.y-(1*thisOffset.y));
+		offset[0] = new Vector2(0*size.x,1-size.y-(0*size.y));
+		offset[1] = new Vector2(1*size.x,1-size.y-(0*size.y));
+		offset[2] = new Vector2(2*size.x,1-size.y-(0*size.y));
+		offset[3] = new Vector2(3*size.x,1-size.y-(0*size.y));
+		offset[4] = new Vector2(0*size.x,1-size.y-(1*size.y));
+		offset[5] = new Vector2(1*size.x,1-size.y-(1*size.y));
+		offset[6] = new Vector2(2*size.x,1-size.y-(1*size.y));
+		offset[7] = new Vector2(3*size.x,1-size.y-(1*size.y));
 		
-		thisR.material.SetTextureScale("_MainTex",thisOffset);
+		thisR.material.SetTextureScale("_MainTex",size);
 		thisR.material.SetTextureOffset("_MainTex",offset[0]);
 
 		gameObject.SetActive(false);

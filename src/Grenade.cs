@@ -24,13 +24,13 @@ public class Grenade : MonoBehaviour {
 		// x must be at least 1; FixedUpdate reads offset[i] and with x at 0 it would index an
 		// empty array.
 		offset = new Vector2[x];
-		Vector2 dism = new Vector2 (1/dim.x, 1/dim.y);
+		Vector2 scale = new Vector2 (1/dim.x, 1/dim.y);
 		for(int j=0; j<x; j++){
 			// UV rows count from the bottom, so row y starts at 1 - (y+1)/dim.y; with dim.y = 4
 			// and y = 0 that gives 0.75.
-			offset[j] = new Vector2(j*dism.x, 1f-dism.y-y*dism.y);
+			offset[j] = new Vector2(j*scale.x, 1f-scale.y-y*scale.y);
 		}
-		thisR.material.SetTextureScale("_MainTex", dism);
+		thisR.material.SetTextureScale("_MainTex", scale);
 		gameObject.SetActive(false);
 	}
 

@@ -20,16 +20,16 @@ public class Roket : MonoBehaviour {
 		Damage = Damage + (GeneralVars.nDamage/10); //base + %damage
 		thisT = transform;
 		// The explosion is loaded from Resources and left parked at y 200 until it is needed.
-		GameObject R = Instantiate(Resources.Load("PlayerAmmo/ExplosionLarge"), new Vector3(0, 200, 0), Quaternion.identity) as GameObject;
-		explosion =R.transform;
+		GameObject go = Instantiate(Resources.Load("PlayerAmmo/ExplosionLarge"), new Vector3(0, 200, 0), Quaternion.identity) as GameObject;
+		explosion = go.transform;
 		
 		// Frame table from row y of a dim.x by dim.y sheet; x must be at least 1 for FixedUpdate.
 		offset = new Vector2[x];
-		Vector2 dism = new Vector2 (1/dim.x, 1/dim.y);
+		Vector2 scale = new Vector2 (1/dim.x, 1/dim.y);
 		for(int j=0; j<x; j++){
-			offset[j] = new Vector2(j*dism.x, 1f-dism.y-y*dism.y);
+			offset[j] = new Vector2(j*scale.x, 1f-scale.y-y*scale.y);
 		}
-		thisR.material.SetTextureScale("_MainTex", dism);
+		thisR.material.SetTextureScale("_MainTex", scale);
 		
 		gameObject.SetActive(false);
 	}

@@ -58,12 +58,12 @@ public class UiMusic : MonoBehaviour {
 
             // Range(0, 10) gives 0 to 9, so a track starts half the time; 0 to 4 also index the
             // menu array.
-            int cla = Random.Range(0, 10);
+            int track = Random.Range(0, 10);
 
-            if (cla < 5){
+            if (track < 5){
 
                 audioMusic.loop = false;
-                audioMusic.clip = menu[cla];
+                audioMusic.clip = menu[track];
                 audioMusic.volume = 0;
                 audioMusic.Play();
 
